@@ -1,0 +1,39 @@
+using System;
+using System.IO;
+using RW_Tool.Core.Model;
+using RW_Tool.Core;
+using RW_Tool.Core.Attributes;
+using RW_Tool.Core.Interfaces;
+using RW_Tool.Core.Enums;
+using RW_Tool.Core.Tools;
+
+namespace RW_Tool.DataSource.FileOrStream
+{
+    /// <summary>
+    /// 文件作为数据源
+    /// </summary>
+    public class DS_File : DS_FileOrStream
+    {
+        /// <summary>
+        /// 类型：File
+        /// </summary>
+        public override string Type { get { return "File"; } }
+
+        /// <summary>
+        /// Built anew on each read, so details match the file's current state; the FileInfo
+        /// constructor throws if FilePath is null.
+        /// </summary>
+        public FileInfo FileInfo { get { return new FileInfo(FilePath); } }
+
+        public DS_File() : base()
+        {
+
+        }
+
+        public DS_File(string FilePath) : base()
+        {
+            this.FilePath = FilePath;
+        }
+
+    }
+}

@@ -1,0 +1,36 @@
+using System;
+using RW_Tool.Core.Model;
+using RW_Tool.Core;
+using RW_Tool.Core.Attributes;
+using RW_Tool.Core.Interfaces;
+using RW_Tool.Core.Enums;
+using RW_Tool.Core.Tools;
+
+namespace RW_Tool.DataSource.FileOrStream
+{
+    /// <summary>
+    /// Stream作为数据源
+    /// </summary>
+    public class DS_Stream : DS_FileOrStream
+    {
+        /// <summary>
+        /// 类型：Stream
+        /// </summary>
+        public override string Type { get { return "Stream"; } }
+
+        /// <summary>
+        /// Leaves Stream unset; IsStream still returns true, because it checks this object's type,
+        /// not whether a stream was given.
+        /// </summary>
+        public DS_Stream() : base()
+        {
+
+        }
+
+        public DS_Stream(System.IO.Stream stream) : base()
+        {
+            Stream = stream;
+        }
+
+    }
+}

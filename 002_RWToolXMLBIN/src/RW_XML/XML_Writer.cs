@@ -1,0 +1,40 @@
+using System.IO;
+using System.Xml.Serialization;
+using RW_Tool.Core.Abstract;
+using RW_Tool.DataSource.FileOrStream;
+
+namespace RW_Tool.XML_BIN.RW_XML
+{
+    public class XML_Writer<T> : IWriter<T, DS_FileOrStream>
+    {
+        public void Write(T entity, DS_FileOrStream ds)
+        {
+            switch (ds.Type)
+            {
+                case "File":
+                    this.WriteFile(entity,ds.AsFile.FilePath);
+                    break;
+                case "Stream":
+                    this.WriteStream(entity,ds.AsStream.Stream);
+                    break;
+                default:
+                    throw new System.Exception();
+            }
+        }
+
+        public void WriteFile(T entity, string file)
+        {
+            XmlSerializer serializer = new XmlSerializer(typeof(T));
+            using (FileStream stream = new FileStream(file, FileMode.Create))
+            {
+                serializer.Serialize(stream,entity);     
+            }
+        }
+
+        public void WriteStream(T entity, Stream stream)
+        {
+            XmlSerializer serializer = new XmlSerializer(typeof(T));
+            serializer.Serialize(stream, entity);
+        }
+    }
+}
