@@ -1,11 +1,6 @@
 using System;
 using System.IO;
-using RW_Tool.Core.Model;
 using RW_Tool.Core;
-using RW_Tool.Core.Attributes;
-using RW_Tool.Core.Interfaces;
-using RW_Tool.Core.Enums;
-using RW_Tool.Core.Tools;
 
 namespace RW_Tool.DataSource.FileOrStream
 {
@@ -18,6 +13,11 @@ namespace RW_Tool.DataSource.FileOrStream
         /// 类型：File
         /// </summary>
         public override string Type { get { return "File"; } }
+
+        /// <summary>
+        /// 文件路径
+        /// </summary>
+        public string FilePath { get; set; }
 
         /// <summary>
         /// Built anew on each read, so details match the file's current state; the FileInfo

@@ -1,10 +1,5 @@
 using System;
-using RW_Tool.Core.Model;
 using RW_Tool.Core;
-using RW_Tool.Core.Attributes;
-using RW_Tool.Core.Interfaces;
-using RW_Tool.Core.Enums;
-using RW_Tool.Core.Tools;
 
 namespace RW_Tool.DataSource.FileOrStream
 {
@@ -17,6 +12,11 @@ namespace RW_Tool.DataSource.FileOrStream
         /// 类型：Stream
         /// </summary>
         public override string Type { get { return "Stream"; } }
+
+        /// <summary>
+        /// 数据所在的Stream
+        /// </summary>
+        public System.IO.Stream Stream { get; set; }
 
         /// <summary>
         /// Leaves Stream unset; IsStream still returns true, because it checks this object's type,
