@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Runtime.Serialization;
 using System.Xml.Linq;
 using RW_Tool.Core.Abstract;
 using RW_Tool.DataSource.FileOrStream;
@@ -91,6 +92,16 @@ namespace RW_Tool.Tests
 
             ds.Stream.Position = 0;
             Assert.Equivalent(NewItem(), rw.Read(), true);
+        }
+
+        [Fact]
+        public void BinaryReaderRebuildsNoTypeOutsideTheEntity()
+        {
+            DS_Stream ds = new DS_Stream(new MemoryStream());
+            new Factory<StoredItem>().GetRW(EnumFormat.Bin, ds).Write(new StoredItem { Label = "apple#3" });
+            ds.Stream.Position = 0;
+
+            Assert.Throws<SerializationException>(() => new Factory<Item>().GetRW(EnumFormat.Bin, ds).Read());
         }
 
         [Fact]
