@@ -10,6 +10,8 @@ namespace RW_Tool.XML_BIN.RW_BIN
 {
     public class Bin_Reader<T> : IReader<T, DS_FileOrStream> where T : class, new()
     {
+        private static readonly TypeBinder binder = new TypeBinder();
+
         public T Read(DS_FileOrStream ds)
         {
 
@@ -26,7 +28,7 @@ namespace RW_Tool.XML_BIN.RW_BIN
 
         public T ReadFile(string file)
         {
-            BinaryFormatter serializer = new BinaryFormatter { Binder = new TypeBinder() };
+            BinaryFormatter serializer = new BinaryFormatter { Binder = binder };
             using (FileStream stream = new FileStream(file, FileMode.Open))
             {
                 return (T)serializer.Deserialize(stream);
@@ -35,7 +37,7 @@ namespace RW_Tool.XML_BIN.RW_BIN
 
         public T ReadStream(Stream stream)
         {
-            BinaryFormatter serializer = new BinaryFormatter { Binder = new TypeBinder() };
+            BinaryFormatter serializer = new BinaryFormatter { Binder = binder };
             return (T)serializer.Deserialize(stream);
         }
 
